@@ -26,6 +26,7 @@ namespace Zy_Oray_Unit
             p.Start();
             // Blocks the caller until the batch file exits.
             p.WaitForExit();
+            p.Dispose();
         }
 
         public static  string  getPublicIp()
@@ -46,9 +47,10 @@ namespace Zy_Oray_Unit
             {
                 return;
             }
-            // A socket that is not connected returns here without Close, so its handle stays open.
+            // An unconnected socket is only closed.
             if (!socket.Connected)
             {
+                socket.Close();
                 return;
             }
             // Shutdown and Close are wrapped separately so a failed Shutdown still lets Close run;

@@ -18,6 +18,9 @@ public class Socket_wrapperTests
         Socket_wrapper.SafeClose(socket);
         Assert.True(socket.SafeHandle.IsClosed);
         Socket_wrapper.SafeClose(null);
+        socket = new Socket(SocketType.Stream, ProtocolType.Tcp);
+        Socket_wrapper.SafeClose(socket);
+        Assert.True(socket.SafeHandle.IsClosed);
         listener.Stop();
     }
 
