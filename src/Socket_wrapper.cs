@@ -31,7 +31,7 @@ namespace Zy_Oray_Unit
 
         public static  string  getPublicIp()
         {
-            string API = string.Format("http://pv.sohu.com/cityjson?ie=utf-8");
+            string API = "http://pv.sohu.com/cityjson?ie=utf-8";
             string ipHtml = NetworkHelper.get(API);
             Dictionary<string, string> ip =
                 JsonConvert.DeserializeObject<Dictionary<string, string>>(
