@@ -22,7 +22,7 @@ namespace Zy_Oray_Unit
             p.StartInfo.WorkingDirectory = "D:\\ZyPos\\Oray";
             p.StartInfo.FileName = "reboot.bat";
             p.StartInfo.CreateNoWindow = true;
-            p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
+            p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             p.Start();
             // Blocks the caller until the batch file exits.
             p.WaitForExit();
