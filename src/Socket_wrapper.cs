@@ -38,8 +38,7 @@ namespace Zy_Oray_Unit
                 ipHtml.Replace("var returnCitySN =", "").Replace(";", ""));
             // The response is JavaScript, not JSON: stripping the "var returnCitySN =" prefix and
             // every semicolon leaves a bare object literal the deserializer can parse.
-            string currentIp = ip["cip"];
-            return currentIp;
+            return ip["cip"];
         }
         public static void SafeClose(Socket socket)
         {
